@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Handle.ashx.cs" Class="FileDown.Handle" %>
