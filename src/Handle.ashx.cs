@@ -16,7 +16,7 @@ namespace FileDown
             HttpRequest request = context.Request;
             FileStream stream = null;
             byte[] Buffer = new byte[10240];
-            int dataToRead;
+            int bytesRead;
             long length;
             try
             {
@@ -27,10 +27,10 @@ namespace FileDown
                 length = stream.Length;
                 while (length > 0)
                 {
-                    dataToRead = stream.Read(Buffer, 0, Buffer.Length);
-                    response.OutputStream.Write(Buffer, 0, dataToRead);
+                    bytesRead = stream.Read(Buffer, 0, Buffer.Length);
+                    response.OutputStream.Write(Buffer, 0, bytesRead);
                     response.Flush();
-                    length -= dataToRead;
+                    length -= bytesRead;
                 }
             }
             catch (Exception ex)
