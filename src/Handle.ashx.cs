@@ -13,7 +13,6 @@ namespace FileDown
         public void ProcessRequest(HttpContext context)
         {
             HttpResponse response = context.Response;
-            HttpRequest request = context.Request;
             FileStream stream = null;
             byte[] Buffer = new byte[10240];
             int bytesRead;
